@@ -321,8 +321,9 @@ namespace WindowsFormsApp1
                         // After each result the buffer refills from index 0, so a formula's byte
                         // indexes always point into the latest window.
                         count_data_arr = 0;
-                        text_out_busy = true;
                     }
+                    // Reopens the read gate that OnTimedEvent closed, after a result or a bad formula.
+                    text_out_busy = true;
                 }
             }
         }
