@@ -6,11 +6,12 @@ namespace WindowsFormsApp1
 {
     public partial class Form1 : Form
     {
-        private BackGroundWorkerUART WorkerUART = new BackGroundWorkerUART();
+        private BackGroundWorkerUART WorkerUART;
 
         public Form1()
         {
             InitializeComponent();
+            WorkerUART = new BackGroundWorkerUART();
             comboBoxPort.Items.AddRange(SerialPort.GetPortNames());
             WorkerUART.Create(serialPort1);
             comboBoxEncoding1.SelectedIndex = 1;
