@@ -93,9 +93,7 @@ namespace WindowsFormsApp1.Tests
             using (Terminal t = new Terminal())
             {
                 t.OpenPortWithEncodings(1, 2);
-                t.Get<TextBox>("textBoxFormula").Text = "b0*256+b1;";
-                t.Get<NumericUpDown>("numericUpDownBytes").Value = 2;
-                t.Get<CheckBox>("checkBoxCalculate").Checked = true;
+                t.Calculate("b0*256+b1;", 0, 2);
                 t.DeviceWrites(1, 2);
                 Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxResult").Text == "258"));
                 t.DeviceWrites(3, 4);
@@ -109,9 +107,7 @@ namespace WindowsFormsApp1.Tests
             using (Terminal t = new Terminal())
             {
                 t.OpenPortWithEncodings(1, 2);
-                t.Get<TextBox>("textBoxFormula").Text = "b0*256+b1;";
-                t.Get<NumericUpDown>("numericUpDownTime").Value = 200;
-                t.Get<CheckBox>("checkBoxCalculate").Checked = true;
+                t.Calculate("b0*256+b1;", 200, 0);
                 t.DeviceWrites(1, 2);
                 Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxResult").Text == "258"));
             }
@@ -123,9 +119,7 @@ namespace WindowsFormsApp1.Tests
             using (Terminal t = new Terminal())
             {
                 t.OpenPortWithEncodings(1, 2);
-                t.Get<TextBox>("textBoxFormula").Text = "x+1;";
-                t.Get<NumericUpDown>("numericUpDownTime").Value = 200;
-                t.Get<CheckBox>("checkBoxCalculate").Checked = true;
+                t.Calculate("x+1;", 200, 0);
                 Assert.True(t.WaitFor(() => t.MessagesClosed == 1));
                 t.DeviceWrites(1, 2);
                 Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxWin1").Text == "1,2,"));

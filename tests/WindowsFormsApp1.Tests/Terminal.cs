@@ -57,6 +57,14 @@ namespace WindowsFormsApp1.Tests
             OpenPort(Environment.GetEnvironmentVariable("UART_PORT"));
         }
 
+        public void Calculate(string formula, int milliseconds, int bytes)
+        {
+            Get<TextBox>("textBoxFormula").Text = formula;
+            Get<NumericUpDown>("numericUpDownTime").Value = milliseconds;
+            Get<NumericUpDown>("numericUpDownBytes").Value = bytes;
+            Get<CheckBox>("checkBoxCalculate").Checked = true;
+        }
+
         public void DeviceWrites(params byte[] bytes)
         {
             Device.Write(bytes, 0, bytes.Length);
