@@ -31,8 +31,8 @@ namespace Math_Cmputing
                         switch (text[i])
                         {
                             // A '-' with no number before it becomes the value -1 with '*', so
-                            // "-5;" is read as -1 * 5.
-                            case '-': { arr_values[count] = -1; arr_action[count] = '*'; break; }
+                            // "-5;" is read as -1 * 5; after ')' it is a subtraction.
+                            case '-' when (i == 0) || (text[i - 1] != ')'): { arr_values[count] = -1; arr_action[count] = '*'; break; }
                             // An operator with no number before it, such as '(' or a ')' followed
                             // by another operator, stores the placeholder value 0.
                             default: { arr_values[count] = 0; arr_action[count] = text[i]; break; }
@@ -79,7 +79,7 @@ namespace Math_Cmputing
                     {
                         switch (text[i])
                         {
-                            case '-': { arr_values[count] = -1; arr_action[count] = '*'; break; }
+                            case '-' when (i == 0) || (text[i - 1] != ')'): { arr_values[count] = -1; arr_action[count] = '*'; break; }
                             default: { arr_values[count] = 0; arr_action[count] = text[i]; break; }
                         }
                         count++;

@@ -61,8 +61,9 @@ namespace WindowsFormsApp1
         public void Create(SerialPort SerPort)
         {
             SerialPort_work = SerPort;
-            // The worker and timer are only made once; later calls only change the port.
-            if (ReadDataBackgroundWorker == null)
+            // The worker and timer are made once, and again after the worker has completed, which
+            // drops the timer; other calls only change the port.
+            if (TimerCalculate == null)
             {
                 ReadDataBackgroundWorker = new BackgroundWorker();
                 ReadDataBackgroundWorker.DoWork += new DoWorkEventHandler(ReadDataBackgroundWorker_DoWork);
@@ -76,6 +77,7 @@ namespace WindowsFormsApp1
                 TimerCalculate = new System.Timers.Timer();
                 TimerCalculate.Elapsed += OnTimedEvent;
                 TimerCalculate.AutoReset = true;
+                if (tim_sinhr_calculate != 0) { TimerCalculate.Interval = tim_sinhr_calculate; TimerCalculate.Start(); }
             }
         }
         /// <summary>
@@ -287,11 +289,12 @@ namespace WindowsFormsApp1
                     text_out2 = "";
                     count_data_arr += count_data_port;
 
-                    // A full buffer in byte-count mode starts the computation at once.
+                    // A full buffer in byte-count mode starts the computation at once, and the read
+                    // gate stays closed until it is done.
                     if(count_data_arr >= data_arr)
                     { 
                         if(byt_sinhr_calculate != 0) 
-                        { OnTimedEvent(null, null); }
+                        { OnTimedEvent(null, null); return; }
                     }
                     // Reopened after the counters are moved so the next read goes to the new
                     // position.
@@ -339,6 +342,7 @@ namespace WindowsFormsApp1
             }
             else if (e.Error != null)
             {
+                MessageBox.Show(e.Error.Message);
                 return;
             }
         }

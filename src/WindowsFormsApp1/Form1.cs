@@ -32,6 +32,7 @@ namespace WindowsFormsApp1
                     serialPort1.PortName = comboBoxPort.Text;
                     serialPort1.BaudRate = Convert.ToInt32(comboBoxBaud.SelectedItem);
                     serialPort1.Open();
+                    WorkerUART.Create(serialPort1);
                 }
                 catch (Exception ex)
                 {

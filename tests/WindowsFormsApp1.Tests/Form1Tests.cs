@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +42,23 @@ namespace WindowsFormsApp1.Tests
                 t.OpenPort("/tmp/no-such-serial-port");
                 Assert.Equal(1, t.MessagesClosed);
                 Assert.Equal("Open", t.Get<Button>("buttonOpen").Text);
+            }
+        }
+
+        [Fact]
+        public void LostPortIsReportedAndReceivingGoesOnOnceItIsOpenedAgain()
+        {
+            using (Terminal t = new Terminal())
+            {
+                t.OpenPortWithEncodings(1, 2);
+                // The port's stream fails under the worker, as when the device is unplugged.
+                SerialPort port = (SerialPort)typeof(Form1).GetField("serialPort1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t.Form);
+                port.BaseStream.Close();
+                Assert.True(t.WaitFor(() => t.MessagesClosed == 1));
+                t.Get<Button>("buttonOpen").PerformClick();
+                t.Get<Button>("buttonOpen").PerformClick();
+                t.DeviceWrites(1, 2);
+                Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxWin1").Text == "1,2,"));
             }
         }
 
@@ -98,6 +118,13 @@ namespace WindowsFormsApp1.Tests
                 Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxResult").Text == "258"));
                 t.DeviceWrites(3, 4);
                 Assert.True(t.WaitFor(() => t.Get<TextBox>("textBoxResult").Text == "772"));
+
+                // Two windows that come in at once are each computed before the next is read.
+                List<string> results = new List<string>();
+                t.Get<TextBox>("textBoxResult").TextChanged += (s, e) => results.Add(((TextBox)s).Text);
+                t.DeviceWrites(5, 6, 7, 8);
+                Assert.True(t.WaitFor(() => results.Count == 2));
+                Assert.Equal(new[] { "1286", "1800" }, results);
             }
         }
 

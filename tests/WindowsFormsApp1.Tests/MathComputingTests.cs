@@ -19,6 +19,7 @@ namespace WindowsFormsApp1.Tests
         [InlineData("2+3*4-6/2;", 11)]
         [InlineData("8-2-1;", 5)]
         [InlineData("((1+2)*3);", 9)]
+        [InlineData("(b0+b1)-1;", 2)]
         [InlineData("-5;", -5)]
         [InlineData("b0*256+b1;", 258)]
         public void EvaluatesByTheRules(string formula, float expected)
@@ -35,14 +36,16 @@ namespace WindowsFormsApp1.Tests
             Assert.Equal(0, new MathComputing().ReadStringToArray_ReplaceFromArrData(formula, new byte[2], new float[1000], new int[1000]));
         }
 
-        [Fact]
-        public void PlainFormulaWithoutBytesEvaluates()
+        [Theory]
+        [InlineData("(2+3)*4;", 20)]
+        [InlineData("(2+3)-4;", 1)]
+        public void PlainFormulaWithoutBytesEvaluates(string formula, float expected)
         {
             MathComputing math = new MathComputing();
             float[] values = new float[1000];
             int[] actions = new int[1000];
-            int count = math.ReadStringToArray("(2+3)*4;", values, actions);
-            Assert.Equal(20, math.CalculationArrInParentheses(count, values, actions));
+            int count = math.ReadStringToArray(formula, values, actions);
+            Assert.Equal(expected, math.CalculationArrInParentheses(count, values, actions));
         }
     }
 }
