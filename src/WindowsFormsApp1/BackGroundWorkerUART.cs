@@ -136,12 +136,12 @@ namespace WindowsFormsApp1
             }
         }
 
-        public void PrintDataEncodingTextBox(TextBox asd1, TextBox asd2,int encod_asd1, int encod_asd2)
+        public void PrintDataEncodingTextBox(TextBox print_win1, TextBox print_win2,int encod_win1, int encod_win2)
         {
-            PrintWindows_1 = asd1; 
-            PrintWindows_2 = asd2;
-            encoding_win1 = encod_asd1;
-            encoding_win2 = encod_asd2;
+            PrintWindows_1 = print_win1; 
+            PrintWindows_2 = print_win2;
+            encoding_win1 = encod_win1;
+            encoding_win2 = encod_win2;
         }
         public void CounterTextBox (TextBox counter, int count_data)
         {
