@@ -21,10 +21,10 @@ namespace WindowsFormsApp1
         private byte[] send_data_arr;
 
         /// <summary>
-        /// Ring buffer for received bytes; data_arr is its live limit and must not exceed 10000.
+        /// Ring buffer for received bytes; limit_data_arr is its live limit and must not exceed 10000.
         /// </summary>
         private byte[] read_data_arr = new byte[10000];
-        private int data_arr = 10000;
+        private int limit_data_arr = 10000;
         private int count_data_arr = 0;  
         private int count_data_port = 0;
         private int count_data_send = 0;
@@ -95,8 +95,8 @@ namespace WindowsFormsApp1
                 StringInCalculate = in_string;
                 ResultOutCalculate = out_result;
                 byt_sinhr_calculate = byt_sinhr_calc;
-                if (byt_sinhr_calculate != 0) { data_arr = byt_sinhr_calculate; }
-                else { data_arr = 10000; }
+                if (byt_sinhr_calculate != 0) { limit_data_arr = byt_sinhr_calculate; }
+                else { limit_data_arr = 10000; }
                 tim_sinhr_calculate = tim_sinhr_calc;
                 if(tim_sinhr_calculate != 0)
                 {
@@ -106,7 +106,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                data_arr = 10000;
+                limit_data_arr = 10000;
                 TimerCalculate.Stop();
                 tim_sinhr_calculate = 0;
                 byt_sinhr_calculate =0;
@@ -202,8 +202,8 @@ namespace WindowsFormsApp1
                     {
                         // Wraps at the limit and trims a read so it never runs past it; extra
                         // bytes stay in the port for the next pass.
-                        if (count_data_arr >= data_arr) { count_data_arr = 0; }
-                        if ((count_data_arr + len_in_port) > data_arr) { len_in_port = data_arr - count_data_arr; }
+                        if (count_data_arr >= limit_data_arr) { count_data_arr = 0; }
+                        if ((count_data_arr + len_in_port) > limit_data_arr) { len_in_port = limit_data_arr - count_data_arr; }
                         count_data_port = SerialPort_work.Read(read_data_arr, count_data_arr, len_in_port);
                         // Closes the gate until the UI thread has shown this chunk, since
                         // count_data_arr is only moved forward there.
@@ -291,7 +291,7 @@ namespace WindowsFormsApp1
 
                     // A full buffer in byte-count mode starts the computation at once, and the read
                     // gate stays closed until it is done.
-                    if(count_data_arr >= data_arr)
+                    if(count_data_arr >= limit_data_arr)
                     { 
                         if(byt_sinhr_calculate != 0) 
                         { OnTimedEvent(null, null); return; }
