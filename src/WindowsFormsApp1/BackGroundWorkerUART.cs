@@ -47,7 +47,7 @@ namespace WindowsFormsApp1
         /// Read gate: true lets the worker read; false while the UI thread is still drawing the
         /// last chunk or computing.
         /// </summary>
-        private bool text_out_busy = true;
+        private bool read_gate_open = true;
         private int length_data_string_count = 0;
 
         private bool on_calculate = false;
@@ -118,7 +118,7 @@ namespace WindowsFormsApp1
         /// </summary>
         private void OnTimedEvent(Object source, ElapsedEventArgs e)
         {
-            text_out_busy = false;
+            read_gate_open = false;
             if(!ReadDataBackgroundWorker.CancellationPending)
             { ReadDataBackgroundWorker.ReportProgress(3); }
         }
@@ -198,7 +198,7 @@ namespace WindowsFormsApp1
                         TimerCalculate.Stop();
                         TimerCalculate.Start();
                     }
-                    if ((len_in_port != 0) && (text_out_busy))  
+                    if ((len_in_port != 0) && (read_gate_open))  
                     {
                         // Wraps at the limit and trims a read so it never runs past it; extra
                         // bytes stay in the port for the next pass.
@@ -207,7 +207,7 @@ namespace WindowsFormsApp1
                         count_data_port = SerialPort_work.Read(read_data_arr, count_data_arr, len_in_port);
                         // Closes the gate until the UI thread has shown this chunk, since
                         // count_data_arr is only moved forward there.
-                        text_out_busy = false;
+                        read_gate_open = false;
                         ReadDataBackgroundWorker.ReportProgress(1);
                     }
                     if (count_data_send != 0)
@@ -298,7 +298,7 @@ namespace WindowsFormsApp1
                     }
                     // Reopened after the counters are moved so the next read goes to the new
                     // position.
-                    text_out_busy = true;
+                    read_gate_open = true;
                 }
                 if (e.ProgressPercentage == 2)
                 {
@@ -326,7 +326,7 @@ namespace WindowsFormsApp1
                         count_data_arr = 0;
                     }
                     // Reopens the read gate that OnTimedEvent closed, after a result or a bad formula.
-                    text_out_busy = true;
+                    read_gate_open = true;
                 }
             }
         }
