@@ -132,8 +132,6 @@ namespace Math_Cmputing
         /// </summary>
         public float CalculationArrInParentheses(int values_count, float[] arr_values, int[] arr_action)
         {
-            float result = 0;
-
             int count_val = 0;
             // One bracket group may hold at most 100 pairs.
             float[] val_in_parenteses = new float[100];
@@ -194,8 +192,7 @@ namespace Math_Cmputing
 
                 }
             }
-            result = CalculationArrToFloat(values_count, arr_values, arr_action);
-            return result;
+            return CalculationArrToFloat(values_count, arr_values, arr_action);
         }
         
         /// <summary>
